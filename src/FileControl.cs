@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace lblprt
+{
+	class FileControl : Control
+	{
+		private float _lastFontSize;
+		private IList<PageCMD> _cmds;
+		private string _fn;
+		
+		public FileControl(string fn)
+		{
+			_fn = fn;
+		}
+		
+		public void parse()
+		{
+			_cmds = new List<PageCMD>();
+			_lastFontSize = 10;
+			// Sets a starting font so text before any FONT line still prints.
+			_cmds.Add(new SetFont("Arial", _lastFontSize));
+			
+			using (StreamReader r = new StreamReader(_fn))
+			{
+				string line;
+				while(null != (line = r.ReadLine()))
+				{
+					if (line.Length == 0)
+						continue;
+					// A line starting with a quote is text; the quote is dropped and the rest
+					// printed as is.
+					if ('"' == line[0])
+					{
+						string substr = line.Substring(1);
+						_cmds.Add(new OutText(substr));
+					}
+					else 
+					{
+						string[] split = line.Split('=');
+						string val = split[0].ToUpper();
+						// A line without '=' throws here; unknown keys are ignored.
+						string data = split[1];
+						if (val == "FONT")
+						{
+							string[] args = data.Split(',');
+							// Size parsing follows the current culture, so "12.5" may fail in
+							// comma-decimal locales.
+							_cmds.Add(new SetFont(args[0], float.Parse(args[1])));
+						}
+						else if (val == "POS")
+						{
+							string[] args = data.Split(',');
+							// POS takes x,y in inches, e.g. "POS=1,0.5" draws an inch in and half
+							// an inch down.
+							_cmds.Add(new setPos(float.Parse(args[0]), float.Parse(args[1])));
+						}
+						else if (val == "PRINTER")
+						{
+							Printer = data;
+						}
+					}
+				}
+			}
+		}
+		
+		public override IList<PageCMD> cmds
+		{
+			get
+			{
+				return _cmds;
+			}
+		}
+	}
+}
