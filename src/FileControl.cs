@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 
 namespace lblprt
@@ -45,16 +46,14 @@ namespace lblprt
 						if (val == "FONT")
 						{
 							string[] args = data.Split(',');
-							// Size parsing follows the current culture, so "12.5" may fail in
-							// comma-decimal locales.
-							_cmds.Add(new SetFont(args[0], float.Parse(args[1])));
+							_cmds.Add(new SetFont(args[0], float.Parse(args[1], CultureInfo.InvariantCulture)));
 						}
 						else if (val == "POS")
 						{
 							string[] args = data.Split(',');
 							// POS takes x,y in inches, e.g. "POS=1,0.5" draws an inch in and half
 							// an inch down.
-							_cmds.Add(new setPos(float.Parse(args[0]), float.Parse(args[1])));
+							_cmds.Add(new setPos(float.Parse(args[0], CultureInfo.InvariantCulture), float.Parse(args[1], CultureInfo.InvariantCulture)));
 						}
 						else if (val == "PRINTER")
 						{
