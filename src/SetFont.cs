@@ -18,6 +18,7 @@ namespace lblprt
 		public void apply (Graphics g, Control ctrl)
 		{
 			// A new font replaces the old one for every later text command on this page.
+			ctrl.font.Dispose();
 			ctrl.font = new Font(_font, _size);
 		}
 		
