@@ -40,22 +40,22 @@ namespace lblprt
 					else 
 					{
 						string[] split = line.Split('=');
-						string val = split[0].ToUpper();
+						string key = split[0].ToUpper();
 						// A line without '=' throws here; unknown keys are ignored.
 						string data = split[1];
-						if (val == "FONT")
+						if (key == "FONT")
 						{
 							string[] args = data.Split(',');
 							_cmds.Add(new SetFont(args[0], float.Parse(args[1], CultureInfo.InvariantCulture)));
 						}
-						else if (val == "POS")
+						else if (key == "POS")
 						{
 							string[] args = data.Split(',');
 							// POS takes x,y in inches, e.g. "POS=1,0.5" draws an inch in and half
 							// an inch down.
 							_cmds.Add(new setPos(float.Parse(args[0], CultureInfo.InvariantCulture), float.Parse(args[1], CultureInfo.InvariantCulture)));
 						}
-						else if (val == "PRINTER")
+						else if (key == "PRINTER")
 						{
 							Printer = data;
 						}
