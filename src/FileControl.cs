@@ -34,8 +34,7 @@ namespace lblprt
 					// printed as is.
 					if ('"' == line[0])
 					{
-						string substr = line.Substring(1);
-						_cmds.Add(new OutText(substr));
+						_cmds.Add(new OutText(line.Substring(1)));
 					}
 					else 
 					{
